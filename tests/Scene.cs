@@ -33,13 +33,9 @@ public abstract class Scene
         Engine.Frame();
     }
 
-    /// <summary>A collider with that tag enters the target's trigger, as the physics sends it.</summary>
     protected static void Enter(Component target, string tag)
     {
-        var other = new GameObject(tag);
-        other.tag = tag;
-        target.gameObject.SendMessage("OnTriggerEnter", other.AddComponent<Collider>());
-        target.gameObject.SendMessage("OnTriggerEnter2D", other.AddComponent<Collider2D>());
+        Engine.Enter(target.gameObject, tag);
     }
 
     protected static T Field<T>(object owner, string name)

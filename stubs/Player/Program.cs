@@ -76,10 +76,7 @@ void Do(string command, string first, string rest)
             Engine.Frame();
             break;
         case "enter":
-            var other = new GameObject(first);
-            other.tag = first;
-            current.gameObject.SendMessage("OnTriggerEnter", other.AddComponent<Collider>());
-            current.gameObject.SendMessage("OnTriggerEnter2D", other.AddComponent<Collider2D>());
+            Engine.Enter(current.gameObject, first);
             break;
         case "wait":
             Engine.Run(float.Parse(first, CultureInfo.InvariantCulture));

@@ -46,6 +46,15 @@ namespace UnityEngine
             pressed.Add(keyOrButton);
         }
 
+        /// <summary>A collider with that tag enters the target's trigger, as the physics would send it.</summary>
+        public static void Enter(GameObject target, string tag)
+        {
+            var other = new GameObject(tag);
+            other.tag = tag;
+            target.SendMessage("OnTriggerEnter", other.AddComponent<Collider>());
+            target.SendMessage("OnTriggerEnter2D", other.AddComponent<Collider2D>());
+        }
+
         public static void Frame()
         {
             frame++;
