@@ -63,7 +63,7 @@ public class RacingTests : Scene
         Assert.Equal(100, Saved("AllScore"));
 
         car.gameObject.SetActive(true);
-        Key(KeyCode.Escape);
+        Engine.Press(KeyCode.Escape);
         Saw("MainMenuOBJ: SetActive True");
         Assert.False(car.gameObject.activeSelf);
     }
@@ -125,7 +125,7 @@ public class RacingTests : Scene
         Assert.Equal(0, Saved("Car2"));
         Assert.Equal(5, Saved("AllScore"));
 
-        Key(KeyCode.E);
+        Engine.Press(KeyCode.E);
         Saw("ScoreTXT: text 305");
         Assert.Equal(5, Saved("AllScore"));
     }
@@ -157,7 +157,7 @@ public class RacingTests : Scene
         Saw("UpgradeMen: SetActive True", "Level: SetActive False");
 
         level.gameObject.SetActive(true);
-        Key(KeyCode.E);
+        Engine.Press(KeyCode.E);
         Assert.Equal(0, Saved("Level4"));
         Assert.Equal(700, Saved("AllScore"));
         Saw("ScoreTXT: text 300");
@@ -241,7 +241,7 @@ public class RacingTests : Scene
         Assert.Equal(7, Saved("Car5Engine"));
         Assert.Equal(990, Saved("AllScore"));
 
-        Key(KeyCode.G);
+        Engine.Press(KeyCode.G);
         Assert.Equal(0, Saved("Car5Engine"));
         Assert.Equal(0, Saved("Car14Fual"));
         Assert.Equal(990, Saved("AllScore"));

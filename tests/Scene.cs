@@ -27,12 +27,6 @@ public abstract class Scene
         button.onClick.Invoke();
     }
 
-    protected static void Key(object keyOrButton)
-    {
-        Engine.Press(keyOrButton);
-        Engine.Frame();
-    }
-
     protected static void Enter(Component target, string tag)
     {
         Engine.Enter(target.gameObject, tag);

@@ -100,7 +100,7 @@ public class ShooterTests : Scene
         Saw("Application: LoadLevelAsync Setting");
         menu.OpenURLGame("http://game.example");
         Saw("Application: OpenURL http://game.example");
-        Key(KeyCode.Escape);
+        Engine.Press(KeyCode.Escape);
         Saw("LevelSelect: SetActive False", "mainMeno: SetActive True");
     }
 
@@ -203,7 +203,7 @@ public class ShooterTests : Scene
         Engine.Run(3);
         Saw("FailMenue: SetActive True", "Contro: SetActive False");
 
-        Key("Pause");
+        Engine.Press("Pause");
         Saw("PauseMennn: SetActive True");
         Assert.Equal(0, Time.timeScale);
         Enter(place, "Hostage");
@@ -213,7 +213,7 @@ public class ShooterTests : Scene
         Engine.Run(3);
         Saw("ScoreEEE: text 3");
 
-        Key(KeyCode.Escape);
+        Engine.Press(KeyCode.Escape);
         Assert.Equal(2, Count("PauseMennn: SetActive True"));
     }
 

@@ -69,11 +69,9 @@ void Do(string command, string first, string rest)
             break;
         case "key":
             Engine.Press(Enum.TryParse<KeyCode>(first, out var key) ? key : throw new Exception("unknown key " + first));
-            Engine.Frame();
             break;
         case "button":
             Engine.Press(first);
-            Engine.Frame();
             break;
         case "enter":
             Engine.Enter(current.gameObject, first);

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player's frame loop, which cannot run here. It runs frames (Start, Update,
-// coroutines and invokes on scaled time), holds the keys and buttons pressed for the next frame, builds
+// coroutines and invokes on scaled time), holds a pressed key or button down for one frame, builds
 // an object with a script as a scene would hold it, and writes every effect a player would see to
 // standard output, one line each, kept in Log too. The start (stubs/Player) and the tests drive it.
 using System;
@@ -17,7 +17,7 @@ namespace UnityEngine
         public static readonly List<string> Log = new List<string>();
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Routine> routines = new List<Routine>();
-        internal static HashSet<object> pressed = new HashSet<object>(), down = new HashSet<object>();
+        internal static readonly HashSet<object> down = new HashSet<object>();
         internal static double time;
         internal static int frame;
 
@@ -25,7 +25,6 @@ namespace UnityEngine
         {
             objects.Clear();
             routines.Clear();
-            pressed.Clear();
             down.Clear();
             Log.Clear();
             PlayerPrefs.DeleteAll();
@@ -40,10 +39,11 @@ namespace UnityEngine
             Console.WriteLine(who + ": " + what);
         }
 
-        /// <summary>The key or input button is down during the next frame.</summary>
+        /// <summary>The key or input button is down during one frame, which runs now.</summary>
         public static void Press(object keyOrButton)
         {
-            pressed.Add(keyOrButton);
+            down.Add(keyOrButton);
+            Frame();
         }
 
         /// <summary>A collider with that tag enters the target's trigger, as the physics would send it.</summary>
@@ -58,7 +58,6 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            (down, pressed) = (pressed, new HashSet<object>());
             Time.deltaTime = FrameLength * Time.timeScale;
             time += Time.deltaTime;
             foreach (var b in Behaviours())
