@@ -276,6 +276,8 @@ public class ShooterTests : Scene
         NotSaw("target: SetActive True");
         Enter(trigger, "Player");
         Saw("target: SetActive True", "NextTrigger: SetActive True", "TriggerSpawner: Destroy");
+        Enter(trigger, "Player");
+        Assert.Equal(1, Count("target: SetActive True"));
 
         Click(door.Open);
         Saw("DorrTrigger: CrossFade MainDor 1");

@@ -53,11 +53,16 @@ void Do(string command, string first, string rest)
             starting = true;
             break;
         case "use":
-            current = Engine.objects.LastOrDefault(o => o.name == first)?.components.Last() ?? throw new Exception("unknown object " + first);
+            // The component that new or a field gave the object: the first after its Transform.
+            var go = Engine.objects.LastOrDefault(o => o.name == first) ?? throw new Exception("unknown object " + first);
+            current = go.components.Skip(1).FirstOrDefault() ?? go.transform;
             break;
         case "set":
             var field = Field(first);
             field.SetValue(current, Value(field.FieldType, rest));
+            break;
+        case "show":
+            Console.WriteLine(first + " = " + Shown(Field(first).GetValue(current)));
             break;
         case "click":
             ((Button)Field(first).GetValue(current)).onClick.Invoke();
@@ -113,6 +118,16 @@ Type ComponentType(string name)
 FieldInfo Field(string name)
 {
     return current?.GetType().GetField(name) ?? throw new Exception("unknown field " + name);
+}
+
+// A field's value as the inspector shows it: a number or text, an object by its name, an array item by item.
+string Shown(object value)
+{
+    if (value is Array array)
+        return string.Join(", ", array.Cast<object>().Select(Shown));
+    if (value is UnityEngine.Object o)
+        return o ? o.name : "None";
+    return Convert.ToString(value, CultureInfo.InvariantCulture);
 }
 
 // A number, true or false, text, or the name of an existing GameObject (its component of the field's type).

@@ -46,9 +46,12 @@ namespace UnityEngine
             Frame();
         }
 
-        /// <summary>A collider with that tag enters the target's trigger, as the physics would send it.</summary>
+        /// <summary>A collider with that tag enters the target's trigger, as the physics would send it;
+        /// a destroyed target is gone from the physics and gets nothing.</summary>
         public static void Enter(GameObject target, string tag)
         {
+            if (!target)
+                return;
             var other = new GameObject(tag);
             other.tag = tag;
             target.SendMessage("OnTriggerEnter", other.AddComponent<Collider>());
