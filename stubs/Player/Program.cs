@@ -54,7 +54,7 @@ void Do(string command, string first, string rest)
             break;
         case "use":
             // The component that new or a field gave the object: the first after its Transform.
-            var go = Engine.objects.LastOrDefault(o => o.name == first) ?? throw new Exception("unknown object " + first);
+            var go = Named(first);
             current = go.components.Skip(1).FirstOrDefault() ?? go.transform;
             break;
         case "set":
@@ -120,6 +120,12 @@ FieldInfo Field(string name)
     return current?.GetType().GetField(name) ?? throw new Exception("unknown field " + name);
 }
 
+// The object of that name, the last made where several share it.
+GameObject Named(string name)
+{
+    return Engine.objects.LastOrDefault(o => o.name == name) ?? throw new Exception("unknown object " + name);
+}
+
 // A field's value as the inspector shows it: a number or text, an object by its name, an array item by item.
 string Shown(object value)
 {
@@ -141,6 +147,6 @@ object Value(Type type, string text)
     }
     if (!typeof(UnityEngine.Object).IsAssignableFrom(type))
         return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
-    var go = Engine.objects.LastOrDefault(o => o.name == text) ?? throw new Exception("unknown object " + text);
+    var go = Named(text);
     return type == typeof(GameObject) ? go : go.GetComponent(type) ?? throw new Exception(text + " has no " + type.Name);
 }
