@@ -143,7 +143,7 @@ public class Car : MonoBehaviour
             source = GameObject.FindGameObjectWithTag("Error").GetComponent<AudioSource>();
         }
         source.clip = clip;
-        SecPlayerPrefs.SecurePlayerPrefs.SetInt("CarID0", 3);
+        SecPlayerPrefs.SecurePlayerPrefs.SetInt("Car0", 3);
     }
 
     // Update is called once per frame

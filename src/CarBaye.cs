@@ -57,7 +57,7 @@ public class CarBaye : MonoBehaviour {
         // Unlike Car, this needs an object tagged "Error" in the scene, or Start throws here.
         source = GameObject.FindGameObjectWithTag("Error").GetComponent<AudioSource>();
         source.clip = clip;
-        SecPlayerPrefs.SecurePlayerPrefs.SetInt("CarID0", 3);
+        SecPlayerPrefs.SecurePlayerPrefs.SetInt("Car0", 3);
     }
 
 }

@@ -139,7 +139,7 @@ public class Level : MonoBehaviour {
 
         source.clip = clip;
 
-        SecPlayerPrefs.SecurePlayerPrefs.SetInt("LevelID0", 3);
+        SecPlayerPrefs.SecurePlayerPrefs.SetInt("Level0", 3);
     }
 
 	// Update is called once per frame

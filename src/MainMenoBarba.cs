@@ -110,6 +110,7 @@ public class MainMenoBarba : MonoBehaviour {
 			{
 				if (PlayerPrefs.GetInt ("Level17") == 3) 
 				{
+					PlayerPrefs.SetInt ("LevelNum",17);
 					Application.LoadLevelAsync ("Level13");
 					load.SetActive(true);
 
@@ -119,6 +120,7 @@ public class MainMenoBarba : MonoBehaviour {
 			{
 				if (PlayerPrefs.GetInt ("Level177") == 3) 
 				{
+					PlayerPrefs.SetInt ("LevelNum",177);
 					Application.LoadLevelAsync ("Level13");
 					load.SetActive(true);
 				}

@@ -59,7 +59,7 @@ public class RacingTests : Scene
 
         car.CarSelectClick(0);
         Assert.Equal(0, Saved("CarID"));
-        Assert.Equal(0, Saved("Car0"));
+        Assert.Equal(3, Saved("Car0"));
         Assert.Equal(100, Saved("AllScore"));
 
         car.gameObject.SetActive(true);

@@ -365,7 +365,7 @@ public class ShooterTests : Scene
         {
             PlayerPrefs.SetInt("LevelNum", 0);
             Click(Field<Button>(menu, "l" + i));
-            Assert.Equal(i <= 4 ? 12 + i : 0, PlayerPrefs.GetInt("LevelNum"));
+            Assert.Equal(i < 6 ? 12 + i : 177, PlayerPrefs.GetInt("LevelNum"));
             if (i > 1)
                 Saw("locknnn" + i + ": SetActive False");
         }
