@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-using UnityEngine;
-
 /// <summary>
 /// Menu for the level set that shares one scene. A level's button opens only when its "LevelNN" key
 /// holds 3.

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-using UnityEngine;
-
 /// <summary>
 /// Menu for the level set where each button loads its own scene. A button opens once its "LevelNN"
 /// key holds 3.

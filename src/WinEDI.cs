@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-using UnityEngine;
-
 public class WinEDI : MonoBehaviour {
 	/// <summary>
 	/// Panel opened from the main menu. Back restores MainMen and hides this panel, and Bay opens
