@@ -12,7 +12,7 @@ public class Fual : MonoBehaviour {
 	/// Any 2D trigger contact refills fuel to 101 and removes the pickup, so it works only once.
 	/// </summary>
 	void OnTriggerEnter2D (Collider2D col) {
-        ManagerOBJ.gameObject.GetComponent<GameController>().SetFual(101);
+        ManagerOBJ.GetComponent<GameController>().SetFual(101);
         Destroy(this.gameObject);
     }
 }

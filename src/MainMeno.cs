@@ -373,9 +373,7 @@ public class MainMeno : MonoBehaviour {
 	
 	public void onBackPressed() {
 		
-		ProcessThreadCollection currentThreads = Process.GetCurrentProcess().Threads;
-		
-		foreach (ProcessThread thread in currentThreads)
+		foreach (ProcessThread thread in Process.GetCurrentProcess().Threads)
 		{
 			thread.Dispose();
 			
