@@ -22,7 +22,7 @@ public class FinishLevel1 : MonoBehaviour {
 
         if (col.tag == "Player"){
 
-            StartCoroutine(finidhGame());
+            StartCoroutine(finishGame());
             
             if(Finish___Fire){   
                 
@@ -44,7 +44,7 @@ public class FinishLevel1 : MonoBehaviour {
 
 	
 
-	IEnumerator finidhGame() {
+	IEnumerator finishGame() {
 
 
   	 	// MainMen loads FinishTimecounter plus 7 seconds after entry, 37 seconds with the default

@@ -51,8 +51,8 @@ public class MainMeno : MonoBehaviour {
 		if(PlayerPrefs.GetInt("NoAd") == 3){
 			
 			
-			AndroidJavaClass CSharpAndroidPlugin2 = new AndroidJavaClass("ir.adad.AdadUnityPlugin");
-			CSharpAndroidPlugin2.CallStatic("setDisabled", "true");
+			AndroidJavaClass adPlugin = new AndroidJavaClass("ir.adad.AdadUnityPlugin");
+			adPlugin.CallStatic("setDisabled", "true");
 		}
 		
 		
@@ -393,9 +393,9 @@ public class MainMeno : MonoBehaviour {
 	/// <summary>
 	/// Zombie is read when a level is clicked, so a change affects only later picks.
 	/// </summary>
-	public void SetZombie(Toggle tnnn){
+	public void SetZombie(Toggle toggle){
 		
-		if(tnnn.isOn){
+		if(toggle.isOn){
 			
 			Zombie = true;
 			

@@ -10,9 +10,9 @@ public class ToolmenueItemnnn : MonoBehaviour {
 		// the scene reloads.
 		Scorennnn.text =SecPlayerPrefs.SecurePlayerPrefs.GetInt ("AllScore").ToString();
 	}
-	public void Nabard (string nnn ) 
+	public void Nabard (string url) 
 	{
-		Application.OpenURL (nnn);
+		Application.OpenURL (url);
 	}
 	public void Shop(string ln)
 	{
@@ -22,9 +22,9 @@ public class ToolmenueItemnnn : MonoBehaviour {
 	{
 		Application.OpenURL (path);
 	}
-	public void Back (string bace)
+	public void Back (string levelName)
 	{
-		Application.LoadLevel (bace);
+		Application.LoadLevel (levelName);
 	}
 	public void StartGame ()
 	{
